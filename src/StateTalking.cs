@@ -21,5 +21,9 @@ public class StateTalking : BasicState
     }
     private void Talking()
     {
+		// Says the last sound again, with the stop button in place of the play button.
+		Zombie.Instance.PlayButton.SetActiveRecursively(false);
+		Zombie.Instance.StopButton.SetActiveRecursively(true);
+		MusicController.Instance.Source.Play();
     }
 }

@@ -140,4 +140,19 @@ public class GameTests : IDisposable
         host.Run("send Zombie DoAction nothing");
         Assert.Equal("StateIdle", State());
     }
+
+    [Fact]
+    public void TalkingSaysTheLastSoundWithTheStopButton()
+    {
+        host.Run("send Zombie DoAction joke");
+        string joke = MusicController.Instance.Source.clip.name;
+        host.Run("wait 0.3");
+        Assert.Contains("music: " + joke + " playing | bubble: - | shown: StopButton", host.Run("send Zombie DoAction talking"));
+        Assert.EndsWith("shown: StopButton", host.Run("wait 0.45"));
+        Assert.EndsWith("shown: PlayButton", host.Run("wait 0.1"));
+        host.Run("send Zombie DoAction talking");
+        host.Run("send Music StopPlaying");
+        Assert.EndsWith("shown: PlayButton", host.Run("wait 0.05"));
+        Assert.Equal("StateIdle", State());
+    }
 }
