@@ -60,8 +60,8 @@ public class StateIdle : BasicState
         }
         if (Input.GetMouseButtonUp(0))
         {
-            // Itch needs a drag longer than 50 pixels in any direction; shorter drags keep the
-            // flag set and return nothing.
+            // Itch needs a drag longer than 50 pixels in any direction; a release that starts
+            // nothing clears every flag below.
             if (itchClicked == true && Vector3.Distance(OldMouse, Input.mousePosition) > 50)
             {
                 itchClicked = false;
@@ -87,6 +87,7 @@ public class StateIdle : BasicState
                     return 15;
                 }
             }
+            itchClicked = leftSlapClicked = rightSlapClicked = false;
         }
 
         return id;

@@ -44,6 +44,7 @@ public class GameTests : IDisposable
     public void IdleSwipesItchAndSlap()
     {
         host.Run("drag 400 450 420 450");
+        host.Run("drag 100 100 200 100");
         Assert.Equal("StateIdle", State());
         host.Run("drag 400 450 400 520");
         Assert.Equal("StateAction", State());
