@@ -53,7 +53,7 @@ public class StateSunduk : BasicState
 						BubbleController.Instance.Show("Не угадал",true);
 						// The hit chest is stored for the wait phase; it is never null there
 						// because that phase is set only after a hit.
-						chest=(GameObject)hit.transform.gameObject;
+						chest=hit.transform.gameObject;
 						chest.animation.Play();
 						Phase = EPhases.PHASE_WAIT;
 					}
