@@ -7,7 +7,7 @@ public class StateIdle : BasicState
     /// </summary>
     private const float TIME_BEFORE_ACTION=7;
     private float beforeAction;
-    private float f;
+    private float backgroundRoll;
     private Vector3 OldMouse;
     private bool itchClicked;
     private bool leftSlapClicked;
@@ -20,9 +20,9 @@ public class StateIdle : BasicState
 		MusicController.Instance.StopPlaying();
 		// A value from 1 to 50, above 40 about one time in five, starts the looped background
 		// sound.
-		f=UnityEngine.Random.Range(1f, 50f);
-		if (f>40) {
-			Debug.Log("FON!"+f);
+		backgroundRoll=UnityEngine.Random.Range(1f, 50f);
+		if (backgroundRoll>40) {
+			Debug.Log("FON!"+backgroundRoll);
 			MusicController.Instance.PlayEffectByNameLooped("fon21");
 			}
 			
