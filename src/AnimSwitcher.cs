@@ -40,11 +40,11 @@ public class AnimSwitcher : MonoBehaviour
         CallingGO.SendMessage(methodName, SendMessageOptions.DontRequireReceiver);
     }
 
-    public void InvokeMethodWithParams(string metNparams)
+    public void InvokeMethodWithParams(string methodAndParam)
     {
         // Expects "method:param"; without a ':' split[1] throws, and text after a second ':' is
         // not sent.
-        string[] split = metNparams.Split(':');
+        string[] split = methodAndParam.Split(':');
         CallingGO.SendMessage(split[0], split[1], SendMessageOptions.DontRequireReceiver);
     }
 }
