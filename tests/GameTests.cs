@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -37,7 +38,7 @@ public class GameTests : IDisposable
 
     private static bool Raised(string name)
     {
-        return Zombie.Instance.animator.GetBool(name);
+        return Zombie.Instance.animator.bools.GetValueOrDefault(name);
     }
 
     [Fact]

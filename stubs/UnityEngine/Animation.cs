@@ -19,12 +19,6 @@ namespace UnityEngine
             bools[name] = value;
         }
 
-        public bool GetBool(string name)
-        {
-            bool value;
-            return bools.TryGetValue(name, out value) && value;
-        }
-
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             return new AnimatorStateInfo { length = length };
